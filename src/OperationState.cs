@@ -1,0 +1,6 @@
+namespace Bamboo.Operation {
+    public enum OperationState {
+        STARTED,
+        STOPED
+    }
+}
